@@ -11,9 +11,9 @@ public class RandomLock : RandomLvlLock {
             {
                 // The flag is set before the pan, so the pan and animation play only on the first
                 // qualifying visit; later visits hide the lock.
-                if (GameData.gameData.GetZombieLock() == 0)
+                if (GameData.gameData.GetRandomLock() == 0)
                 {
-                    GameData.gameData.SetZombieLock();
+                    GameData.gameData.SetRandomLock();
                     iTween.MoveTo(Camera.main.gameObject, iTween.Hash("x", transform.position.x, "delay", 0.2f, "time", 0.75f, "oncomplete", "Unlock", "oncompletetarget", gameObject));
                     ChangeLock();
                     GameData.gameData.UpdateData();

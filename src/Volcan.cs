@@ -63,18 +63,16 @@ public class Volcan : MonoBehaviour {
 			if(rockTimer <= 0){
 				posX = Random.Range(-4.5f,4.5f);
 				rocks.Spawn(new Vector3(posX,transform.position.y + 2f,transform.position.z));
-				// Round is applied to the interval here, so the drop rate moves in whole steps
-				// rather than in 0.05 increments.
-				rockTimer = Random.Range(randomMinSpawn,randomMaxSpawn).Round();
+				// The interval is rounded to two decimals, as the other spawners round theirs.
+				rockTimer = RoundFloat.Round(Random.Range(randomMinSpawn,randomMaxSpawn));
 			} 
 		} else {
 
 			if(rockTimer <= 0){
-				// Outside random mode the x position is also rounded, giving drops on fixed
-				// columns across -4.5 to 4.5.
-				posX = Random.Range(-4.5f,4.5f).Round();
+				// Outside random mode the x position is also rounded to two decimals.
+				posX = RoundFloat.Round(Random.Range(-4.5f,4.5f));
 				rocks.Spawn(new Vector3(posX,transform.position.y + 2f,transform.position.z));
-				rockTimer = Random.Range(1.75f,3f).Round();
+				rockTimer = RoundFloat.Round(Random.Range(1.75f,3f));
 			} 
 		}
 	}

@@ -1,0 +1,284 @@
+using UnityEngine;
+
+public static partial class Scenes {
+	static void Level() {
+		Camera cam = MainCamera(0, 0);
+		Sounds();
+		Music();
+		Data();
+		GameObject skyGo = Make("Sky", 0, 0, "Sky");
+		Sky sky = skyGo.AddComponent<Sky>();
+		sky.anim = skyGo.AddComponent<Animator>();
+		AchievementHandler achieve = Make("AchievementHandler", 0, 0).AddComponent<AchievementHandler>();
+
+		GameObject floorGo = Make("Floor", 0, -4.75f, "Floor");
+		floorGo.layer = 8;
+		Box(floorGo, 20, 0.5f);
+		FloorPart floor = floorGo.AddComponent<FloorPart>();
+		floor.part = Particles("DustPart", 0, -4.5f);
+		floor.lavaPart = Particles("LavaPart", 0, -4.5f);
+		floor.icePart = Particles("IcePart", 0, -4.5f);
+
+		// Player, with the counter and the pile it carries
+		GameObject playerGo = Make("Player", 0, -3.9f, "Player");
+		playerGo.transform.localScale = new Vector3(10, 10, 1);
+		playerGo.AddComponent<Rigidbody2D>();
+		Box(playerGo, 0.08f, 0.1f);
+		Sprite(playerGo, "player");
+		PlayerMovement player = playerGo.AddComponent<PlayerMovement>();
+		player.anim = playerGo.AddComponent<Animator>();
+		player.cam = cam;
+		achieve.player = player;
+		player.groundCheck = Make("GroundCheck", 0, -4.6f, "Untagged", playerGo.transform).transform;
+		PaperCount count = Make("PaperCount", 0, -3f, "Untagged", playerGo.transform).AddComponent<PaperCount>();
+		count.player = player;
+		count.currentSprite = Sprite(count.gameObject, "sprite_0");
+		count.sprite_0 = count.currentSprite.sprite;
+		count.sprite_1 = new Sprite("sprite_1"); count.sprite_2 = new Sprite("sprite_2"); count.sprite_3 = new Sprite("sprite_3");
+		count.sprite_4 = new Sprite("sprite_4"); count.sprite_5 = new Sprite("sprite_5"); count.sprite_6 = new Sprite("sprite_6");
+		count.sprite_7 = new Sprite("sprite_7"); count.sprite_8 = new Sprite("sprite_8"); count.sprite_9 = new Sprite("sprite_9");
+		count.sprite_max = new Sprite("sprite_max");
+		player.paperCount = count;
+		GameObject pileGo = Make("PapersPile", 0.33f, -3.775f, "Untagged", playerGo.transform);
+		PapersPile pile = pileGo.AddComponent<PapersPile>();
+		pile.pile_1 = Sprite(pileGo, "pile_1").sprite;
+		pile.pile_2 = new Sprite("pile_2"); pile.pile_3 = new Sprite("pile_3"); pile.pile_4 = new Sprite("pile_4");
+		pile.pile_5 = new Sprite("pile_5"); pile.pile_6 = new Sprite("pile_6"); pile.pile_7 = new Sprite("pile_7");
+		pile.pile_8 = new Sprite("pile_8");
+		pile.player = player;
+		player.papers = pile;
+		player.papersPart = Make("PapersPart", 0, -3.9f, "Untagged", playerGo.transform).AddComponent<ParticleSystem>();
+		player.snowPart = Particles("SnowPart", 0, -3.7f);
+		player.filePart = Particles("FilePart", 6, -3.9f);
+		player.papersAnim = Make("Rating", 6, -2).AddComponent<Animator>();
+
+		// Filing box, score and the panels of the day's end
+		Archivo archivo = Make("Archivo", 7, -3.6f).AddComponent<Archivo>();
+		archivo.anim = archivo.gameObject.AddComponent<Animator>();
+		archivo.achieve = achieve;
+		archivo.part = Particles("ArchivoPart", 7, -3.6f);
+		archivo.scorePart = Particles("ScorePart", 0, 4.4f);
+		player.archivo = archivo;
+		ScoreManager score = Make("Score", 0, 4.4f).AddComponent<ScoreManager>();
+		score.scoreTxt = score.gameObject.AddComponent<GUIText>();
+		score.scoreTxt.text = "0";
+		score.stampCount = player;
+		score.achieve = achieve;
+		score.comboSign = Make("Combo", 0, 3.8f).AddComponent<Animator>();
+		ScoreManagerShadow shadow = Make("ScoreShadow", 0.05f, 4.35f).AddComponent<ScoreManagerShadow>();
+		shadow.points = shadow.gameObject.AddComponent<GUIText>();
+		shadow.points.text = "0";
+		score.shadow = shadow;
+		archivo.score = player.score = score;
+		MissCounter miss = Make("MissCounter", -7, 4.4f).AddComponent<MissCounter>();
+		miss.miss = Sprite(miss.gameObject, "miss");
+		miss.miss3 = new Sprite("miss3"); miss.miss2 = new Sprite("miss2"); miss.miss1 = new Sprite("miss1");
+		MaxIndicator max = Make("MaxIndicator", -6, -2.6f).AddComponent<MaxIndicator>();
+		max.player = player;
+		max.anim = max.gameObject.AddComponent<Animator>();
+		Flash flash = Make("Flash", 0, 0, "Flash").AddComponent<Flash>();
+		flash.gameObject.AddComponent<GUITexture>().color = new Color(1, 1, 1, 0.45f);
+		GameOver gameOver = Make("GameOver", 0, 10, "GameOver").AddComponent<GameOver>();
+		gameOver.achieve = achieve;
+		gameOver.score = score;
+		EndPlayer end = Make("EndPlayer", 0, 0).AddComponent<EndPlayer>();
+		end.table = Sprite(Make("Table", 0, 10), "table").gameObject;
+		FinalPaperCount final = Make("FinalCount", 15, 3).AddComponent<FinalPaperCount>();
+		final.paperTxt = final.gameObject.AddComponent<GUIText>();
+		final.archivo = archivo;
+		final.papersPool = Sprite(Make("FinalPaper", -4.5f, -1.9f), "finalPaper").gameObject.AddComponent<FinalPapers>();
+		end.paperCount = final.gameObject;
+		end.paperShow = final;
+		StamperCounter counter = Make("StamperCounter", -6, -0.5f).AddComponent<StamperCounter>();
+		counter.countText = counter.gameObject.AddComponent<GUIText>();
+		counter.countText.text = "0";
+		counter.player = player;
+
+		// Day 0: the kaiju drops rubble
+		GameObject kaiju = Make("Kaiju", 0, 1);
+		Kong kong = kaiju.AddComponent<Kong>();
+		kong.anim = kaiju.AddComponent<Animator>();
+		kong.player = player;
+		kong.obstacles = Make("ObstaclePool", 0, 6, "Untagged", kaiju.transform).AddComponent<ObstaclePool>();
+		kong.obstacles.player = player;
+		GameObject obstacleGo = Make("Obstacle", 0, 6, "Object", kaiju.transform);
+		Box(obstacleGo, 0.8f, 0.8f, true);
+		Obstacle obstacle = obstacleGo.AddComponent<Obstacle>();
+		obstacle.currentSprite = Sprite(obstacleGo, "escombro_1");
+		obstacle.escombro_1 = obstacle.currentSprite.sprite;
+		obstacle.escombro_2 = new Sprite("escombro_2"); obstacle.escombro_3 = new Sprite("escombro_3"); obstacle.escombro_4 = new Sprite("escombro_4");
+		obstacle.minX = -7; obstacle.maxX = 7.5f;
+		obstacleGo.SetActive(false);
+		kong.obstacles.obstaclePrefab = obstacle;
+
+		// Day 1: the volcano throws rocks from above the screen
+		GameObject volcanGo = Make("Volcan", 0, 4, "Volcan");
+		Volcan volcan = volcanGo.AddComponent<Volcan>();
+		volcan.anim = volcanGo.AddComponent<Animator>();
+		volcan.parts = volcanGo.AddComponent<ParticleSystem>();
+		volcan.player = player;
+		GameObject rockGo = Make("Rock", 0, 6, "Rock", volcanGo.transform);
+		Box(rockGo, 0.8f, 0.8f, true);
+		Sprite(rockGo, "rock");
+		VolcanoRocks rock = rockGo.AddComponent<VolcanoRocks>();
+		rock.anim = rockGo.AddComponent<Animator>();
+		rock.minX = -4.5f; rock.maxX = 4.5f;
+		rock.volcan = volcan;
+		GameObject fireGo = Make("Fire", 0, -4, "Fire", volcanGo.transform);
+		Box(fireGo, 0.5f, 1, true);
+		rock.fire = fireGo.AddComponent<Fire>();
+		GameObject lavaGo = Make("Lava", 0, -4, "Fire", volcanGo.transform);
+		Box(lavaGo, 1.5f, 0.3f, true);
+		Sprite(lavaGo, "lava");
+		rock.lava = lavaGo.AddComponent<Lava>();
+		volcan.rocks = rock;
+		rockGo.SetActive(false); fireGo.SetActive(false); lavaGo.SetActive(false);
+		GameObject chopper = Make("Chopper", 5, 3.5f, "Chopper");
+		Chopper chop = chopper.AddComponent<Chopper>();
+		chop.spriteR = Sprite(chopper, "sprite_1");
+		chopper.AddComponent<Animator>();
+		chop.sprite_1 = chop.spriteR.sprite;
+		chop.sprite_2 = new Sprite("sprite_2"); chop.sprite_3 = new Sprite("sprite_3");
+		GameObject tapa = Make("Tapa", 0, 4.5f, "Tapa");
+		tapa.AddComponent<Animator>();
+
+		// Day 2: ice spikes and the two snow throwers
+		GameObject frozen = Make("Frozen", 0, 0);
+		IceSpikes spikes = Make("IceSpikes", 0, 6, "Untagged", frozen.transform).AddComponent<IceSpikes>();
+		spikes.player = player;
+		GameObject spikeGo = Make("IceSpike", 0, 6, "Object", frozen.transform);
+		Box(spikeGo, 0.5f, 1, true);
+		spikes.spikesPrefab = spikeGo.AddComponent<IceSpike>();
+		spikeGo.SetActive(false);
+		GameObject ballGo = Make("Snowball", 0, -3.2f, "Snowball", frozen.transform);
+		ballGo.AddComponent<Rigidbody2D>();
+		Sprite(ballGo, "snowball");
+		Box(ballGo, 0.4f, 0.4f, true);
+		Snowball ball = ballGo.AddComponent<Snowball>();
+		ballGo.SetActive(false);
+		SnowThrower snowman = Make("SnowThrower", -7.3f, -3.2f, "Untagged", frozen.transform).AddComponent<SnowThrower>();
+		snowman.anim = snowman.gameObject.AddComponent<Animator>();
+		Box(snowman.gameObject, 0.8f, 1.2f);
+		SnowThrowerL snowmanL = Make("SnowThrowerL", 7.3f, -3.2f, "Untagged", frozen.transform).AddComponent<SnowThrowerL>();
+		snowmanL.anim = snowmanL.gameObject.AddComponent<Animator>();
+		Box(snowmanL.gameObject, 0.8f, 1.2f);
+		snowman.snowball = snowmanL.snowball = ball;
+		snowman.player = snowmanL.player = player;
+		snowman.snowBros = snowmanL;
+		snowmanL.snowBros = snowman;
+
+		// Day 3: window cleaners throw bombs
+		GameObject bombs = Make("Bombs", 0, 0);
+		GameObject bombGo = Make("Bomb", 0, 1, "Throw", bombs.transform);
+		bombGo.AddComponent<Rigidbody2D>();
+		Bomb bomb = bombGo.AddComponent<Bomb>();
+		bomb.bombColl = Box(bombGo, 0.5f, 0.5f, true);
+		bomb.bombSprite = Sprite(bombGo, "bomb");
+		bomb.boom = Make("Boom", 0, 1, "Fire", bombGo.transform);
+		Box(bomb.boom, 2, 2, true).enabled = false;
+		bomb.exp = bomb.boom.AddComponent<Boom>();
+		bomb.exp.anim = bomb.boom.AddComponent<Animator>();
+		bombGo.SetActive(false);
+		Cleaner[] cleaners = new Cleaner[4];
+		for(int i = 0; i < 4; i++) {
+			float x = -6 + 4 * i;
+			GameObject go = Make("Cleaner" + (i + 1), x, 6, "Untagged", bombs.transform);
+			Box(go, 1, 1.5f, true);
+			Cleaner c = cleaners[i] = go.AddComponent<Cleaner>();
+			c.anim = go.AddComponent<Animator>();
+			c.player = player;
+			c.posX = x;
+			c.delayTime = c.ropeDelay = 0.5f * (i + 1);
+			c.rope = Sprite(Make("Rope" + (i + 1), x, 7, "Untagged", bombs.transform), "rope").gameObject;
+			c.bomb = bomb;
+			c.bombTime = 2;
+		}
+		Window window = Make("Window", 0, -1, "Untagged", bombs.transform).AddComponent<Window>();
+		window.coll = Box(window.gameObject, 1.5f, 1.5f, true);
+		window.window = Sprite(window.gameObject, "window");
+		window.glass = window.gameObject.AddComponent<ParticleSystem>();
+
+		// Day 4: zombies walk in
+		GameObject zombies = Make("Zombies", 0, 0);
+		ZombieSpawner spawner = Make("ZombieSpawner", 0, -3.9f, "Untagged", zombies.transform).AddComponent<ZombieSpawner>();
+		GameObject zombieGo = Make("Zombie", 0, -3.9f, "Zombie", zombies.transform);
+		spawner.zombies = zombieGo.AddComponent<Zombie>();
+		spawner.zombies.anim = zombieGo.AddComponent<Animator>();
+		zombieGo.AddComponent<Rigidbody2D>();
+		Box(zombieGo, 0.8f, 1.2f, true);
+		zombieGo.SetActive(false);
+
+		// After the volcano, so its Start runs before DayManager.Start calls volcan.StartWorking
+		DayManager day = Make("DayManager", 0, 0).AddComponent<DayManager>();
+		day.kaiju = kaiju;
+		day.volcan = volcan;
+		day.chopper = chopper; day.tapa = tapa;
+		day.frozen = frozen; day.bombs = bombs; day.zombies = zombies;
+		day.material = new PhysicsMaterial2D("PlayerMaterial");
+
+		// Touch targets last: OverlapPoint answers with the collider made last
+		GameObject deskGo = Make("Desk", -6, -3.9f, "Desk");
+		Box(deskGo, 1.5f, 1.5f, true);
+		deskGo.AddComponent<Desk>();
+		player.deskAnim = deskGo.AddComponent<Animator>();
+		player.desk = deskGo.AddComponent<ParticleSystem>();
+		SetParticleLayer layer = deskGo.AddComponent<SetParticleLayer>();
+		layer.sortingLayerName = "Foreground";
+		layer.sortingLayerNum = 1;
+		pile.deskPos = deskGo.transform;
+		GameObject fileGo = Make("File", 6, -3.9f, "File");
+		Collider2D fileCol = Box(fileGo, 1.5f, 1.5f, true);
+		player.leftTouch = Box(Make("Left", -7, 3), 2, 2);
+		player.rightTouch = Box(Make("Right", -4.5f, 3), 2, 2);
+		GameObject action = Make("Action", 7, 3);
+		player.actionTouch = Box(action, 2, 2);
+		day.actionBtn = action;
+		Stamper stamper = Make("Stamper", -6, -1.5f).AddComponent<Stamper>();
+		stamper.stamperCollider = Box(stamper.gameObject, 1.5f, 1.5f);
+		Sprite(stamper.gameObject, "stamper");
+		stamper.cam = cam;
+		stamper.player = player;
+		stamper.counterTxt = counter;
+		stamper.playerAnim = player.anim;
+		stamper.desk = player.desk;
+		player.stamp = pile.stamper = stamper;
+		Papers papers = Make("Papers", 6, -2.6f).AddComponent<Papers>();
+		Box(papers.gameObject, 1, 1);
+		Sprite(papers.gameObject, "papers");
+		papers.cam = cam;
+		papers.stamp = stamper;
+		papers.counterTxt = counter;
+		papers.score = score;
+		papers.player = player;
+		papers.fileCollider = fileCol;
+		papers.file = player.filePart;
+		RetryBtn retry = Make("Retry", -2, -8).AddComponent<RetryBtn>();
+		retry.btnCol = Box(retry.gameObject, 2, 1.5f);
+		retry.sr = Sprite(retry.gameObject, "idleSprite");
+		retry.idleSprite = retry.sr.sprite;
+		retry.pressSprite = new Sprite("pressSprite");
+		retry.cam = cam;
+		SelectionBtn select = Make("Selection", 2, -8).AddComponent<SelectionBtn>();
+		select.btnCol = Box(select.gameObject, 2, 1.5f);
+		select.sr = Sprite(select.gameObject, "idleSprite");
+		select.idleSprite = select.sr.sprite;
+		select.pressSprite = new Sprite("pressSprite");
+		select.cam = cam;
+		end.retryBtn = gameOver.retryBtn = retry.gameObject;
+		end.menuBtn = gameOver.menuBtn = select.gameObject;
+
+		sky.achieve = achieve;
+		sky.dayMngr = day;
+		sky.kong = kong;
+		sky.volcan = volcan;
+		sky.cleaner_1 = cleaners[0]; sky.cleaner_2 = cleaners[1]; sky.cleaner_3 = cleaners[2]; sky.cleaner_4 = cleaners[3];
+		sky.iceSpikes = spikes;
+		sky.zombiesArray = new GameObject[0];
+		sky.zombieSpawner = spawner;
+		sky.snowman = snowman; sky.snowmanL = snowmanL;
+		sky.player = player;
+		sky.score = score;
+		sky.archivo = archivo;
+		sky.workEnd = end;
+	}
+}
