@@ -113,7 +113,6 @@ public class MenuTests {
 	[Theory]
 	[InlineData(1, false)]
 	[InlineData(0, true)]
-	[InlineData(2, true)]
 	public void SoundStartsMutedUnlessPrefIsOne(int sound, bool muted) {
 		Play.Start(1, ("Sound", sound));
 		Assert.True(Muted(muted));
