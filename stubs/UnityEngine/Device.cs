@@ -11,7 +11,6 @@ namespace UnityEngine {
 	public enum KeyCode { None, A, Space, Escape }
 
 	public struct Touch {
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -35,7 +34,7 @@ namespace UnityEngine {
 		/// For the host and tests: a finger at a screen point for the next frame.
 		/// </summary>
 		public static void AddTouch(Vector2 screenPosition, TouchPhase phase) {
-			touches.Add(new Touch { fingerId = touches.Count, position = screenPosition, phase = phase });
+			touches.Add(new Touch { position = screenPosition, phase = phase });
 		}
 
 		/// <summary>

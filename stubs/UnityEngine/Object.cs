@@ -41,10 +41,6 @@ namespace UnityEngine {
 			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 		}
 
-		public override string ToString() {
-			return name + " (" + GetType().Name + ")";
-		}
-
 		public static void Destroy(Object obj) {
 			Destroy(obj, 0f);
 		}

@@ -69,10 +69,6 @@ namespace UnityEngine {
 
 	public class PhysicsMaterial2D : Object {
 		public float friction = 0.4f;
-		public float bounciness;
-
-		public PhysicsMaterial2D() {
-		}
 
 		public PhysicsMaterial2D(string name) {
 			this.name = name;
