@@ -103,7 +103,11 @@ namespace UnityEngine {
 			Engine.RequestLevel(index);
 		}
 
+		/// <summary>
+		/// As in Unity, quitting writes the prefs.
+		/// </summary>
 		public static void Quit() {
+			PlayerPrefs.Save();
 			Engine.Print("quit");
 			Engine.Quitting = true;
 		}

@@ -113,7 +113,7 @@ namespace UnityEngine {
 			frame++;
 			time += FrameTime;
 			foreach(MonoBehaviour mb in Live())
-				if(!mb.started) {
+				if(!mb.started && !mb.destroyed && mb.gameObject.activeInHierarchy) {
 					mb.started = true;
 					Call(mb, "Start", null);
 				}
