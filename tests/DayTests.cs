@@ -23,10 +23,6 @@ public class DayTests {
 		return Play.Get<GUIText>(name).text;
 	}
 
-	static void NoError() {
-		Assert.DoesNotContain("error:", Play.Printed);
-	}
-
 	static void Hold(string at, int frames) {
 		for(int i = 0; i < frames; i++) Play.Run("touch " + at + " stationary");
 	}
@@ -65,7 +61,7 @@ public class DayTests {
 		Assert.Equal(day == 1, Play.Get<Volcan>("Volcan").IsReady());
 		Assert.Equal(friction, Play.Get<DayManager>("DayManager").material.friction);
 		Assert.True(Play.Get<MusicManager>("MusicManager").levelMusic.isPlaying);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -81,7 +77,7 @@ public class DayTests {
 		Assert.Equal(10, Player.transform.localScale.x);
 		Play.Run("frames 1");
 		Assert.Equal(0, Anim("Player").GetInteger("Walk"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -95,7 +91,7 @@ public class DayTests {
 		Assert.Equal(rise, Speed("Player").y);
 		Assert.Equal(pose != "", Player.IsDucking());
 		if(pose != "") Assert.True(Anim("Player").GetBool(pose));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -103,7 +99,7 @@ public class DayTests {
 		Play.Start(3, ("DaySelected", 3));
 		Play.Run("frames 130", "event Cleaner1 ThrowBomb", "place Bomb 0 -3.9", "frames 1", "touch 7 3 began");
 		Assert.Equal(new Vector2(2, 10), Speed("Bomb"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -127,7 +123,7 @@ public class DayTests {
 		Assert.Equal("sprite_max", Sprite("PaperCount"));
 		Assert.Equal("pile_8", Sprite("PapersPile"));
 		Assert.True(Anim("MaxIndicator").GetBool("Show"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -140,7 +136,7 @@ public class DayTests {
 		Assert.Equal("sprite_max", Sprite("PaperCount"));
 		Play.Run("place Player 0 -3.9", "frames 1", "place Player -6 -3.9", "frames 1");
 		Assert.False(Anim("Player").GetBool("InStampZone"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -159,7 +155,7 @@ public class DayTests {
 		Assert.Equal("6750", Text("ScoreShadow"));
 		Assert.Contains("social: progress ACHIEVEMENT_COMBO5_ID 100", Play.Printed);
 		Assert.Contains("social: increment ACHIEVEMENT_PAPERS5_ID 10", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -174,7 +170,7 @@ public class DayTests {
 		foreach(string n in stacks.Split(' ')) File(int.Parse(n));
 		Assert.Equal(ratings, string.Join(" ", Anim("Rating").Parameters().Select(p => p.Key)));
 		Assert.Equal(score, Text("Score"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -201,7 +197,7 @@ public class DayTests {
 		Assert.Contains("social: progress ACHIEVEMENT_GAME_OVER_ID 100", Play.Printed);
 		Assert.Equal(random == 1, Play.Printed.Contains("ACHIEVEMENT_RANDOM_GAME_OVER_ID"));
 		Assert.Equal(random * 2550, Play.Pref("Level6HiScore"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -221,7 +217,7 @@ public class DayTests {
 		Assert.True(Anim("Player").GetBool("Hit"));
 		Assert.Equal(0, Player.GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(flash, Play.Get<GUITexture>("Flash").enabled);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -238,7 +234,7 @@ public class DayTests {
 		Play.Run("place Zombie -3 -3.9", "frames 20", "place Zombie -6 -3.9", "frames 1");
 		Assert.Equal(2, Player.GetHitCount());
 		Assert.Equal(1, Player.GetCurrentStamps());
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -254,7 +250,7 @@ public class DayTests {
 		Assert.True(Speed("Player").x < 0);
 		Assert.Equal(0, Player.GetHitCount());
 		Assert.Equal("miss", Sprite("MissCounter"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -277,7 +273,7 @@ public class DayTests {
 		Assert.True(Play.Get<SoundManager>("SoundManager").floorHit1.isPlaying);
 		Play.Run("frames 500");
 		Assert.InRange(Engine.Objects().Count(o => o.name == "Obstacle"), 2, 5);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -311,7 +307,7 @@ public class DayTests {
 		Assert.NotEqual(cam, Play.Pos("Main Camera"));
 		Play.Run("frames 100");
 		Assert.Equal(cam, Play.Pos("Main Camera"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -330,6 +326,6 @@ public class DayTests {
 		Play.Run("event " + near + " ThrowBall", "frames 1");
 		Assert.Equal(x > 0, Speed("Snowball").x < 0);
 		Until(() => Anim("Player").speed == 0);
-		NoError();
+		Play.NoError();
 	}
 }

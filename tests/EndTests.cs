@@ -6,10 +6,6 @@ using UnityEngine;
 using Xunit;
 
 public class EndTests {
-	static void NoError() {
-		Assert.DoesNotContain("error:", Play.Printed);
-	}
-
 	static void SignIn() {
 		PlayGamesPlatform.Activate();
 		PlayGamesPlatform.Instance.Authenticate(_ => {});
@@ -58,7 +54,7 @@ public class EndTests {
 		Assert.Equal(6, Play.Pos("Cleaner2").y, 3);
 		Play.Run("frames 201");
 		Assert.Equal(1, Play.Pos("Cleaner2").y, 3);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -81,7 +77,7 @@ public class EndTests {
 		Play.Run("frames 110");
 		Assert.False(zombie.activeSelf);
 		Assert.Equal(-5, zombie.transform.position.x, 3);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -117,7 +113,7 @@ public class EndTests {
 		Assert.Equal(-0.1f, papers.Max(p => p.y), 3);
 		Assert.Equal(-3, Play.Pos("Retry").y, 3);
 		Assert.Equal(-3, Play.Pos("Selection").y, 3);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -140,7 +136,7 @@ public class EndTests {
 		Assert.Equal(0, Play.Pref("Level3HiScore"));
 		Play.Run("frames 50");
 		Assert.Equal(0, Play.Pos("GameOver").y, 3);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -153,7 +149,7 @@ public class EndTests {
 		Play.Run($"touch {x} -3 ended");
 		Assert.Equal(level, Application.loadedLevel);
 		Assert.EndsWith("level: " + level, Play.Printed.TrimEnd());
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -180,7 +176,7 @@ public class EndTests {
 		} finally {
 			File.Delete(prefs);
 		}
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -202,7 +198,7 @@ public class EndTests {
 		for(int i = 0; i < 8; i++) Play.Run("event Player StampsUp");
 		Play.Run("touch -6 -1.5 began");
 		Assert.Equal("", Text("StamperCounter"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -218,7 +214,7 @@ public class EndTests {
 		Assert.Equal(score.ToString(), Text("Score"));
 		Assert.Equal(score.ToString(), Text("ScoreShadow"));
 		Assert.Equal(combo, Play.Get<Animator>("Combo").GetBool("isCombo"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -232,7 +228,7 @@ public class EndTests {
 		Assert.Equal(300, Play.Pref(key));
 		Assert.Equal(300, Play.Pref("Level1HiScore") + Play.Pref("Level6HiScore"));
 		Assert.Equal(2, Play.Printed.Split($"score LEADERBOARD_LEVEL{board}_ID 300").Length);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -249,7 +245,7 @@ public class EndTests {
 		if(hit) Play.Run("frames 125", "place Zombie 0 -3.9", "frames 1");
 		Play.Run("event Sky CallAchievements");
 		Assert.Equal(!hit, Play.Printed.Contains($"progress ACHIEVEMENT_NO_HIT_DAY{day + 1}_ID"));
-		NoError();
+		Play.NoError();
 	}
 
 	static PlayerMovement player;
@@ -321,7 +317,7 @@ public class EndTests {
 		Play.Run("frames 26");
 		Assert.False(ninja.spriteRend.enabled);
 		Assert.Equal(new Vector3(-6, -3.15f, 0), Play.Pos("NinjaLog"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -341,7 +337,7 @@ public class EndTests {
 		Assert.True(shuriken.gameObject.activeSelf);
 		Play.Run("frames 5");
 		Assert.False(shuriken.gameObject.activeSelf);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -366,7 +362,7 @@ public class EndTests {
 		Assert.Equal(-4.85f, ninja.smoke.transform.position.y, 3);
 		Assert.Equal(6, ninja.transform.position.y, 3);
 		Assert.Contains(ninja.transform.position.x, new float[] { -2, -1, 0, 1 });
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -389,6 +385,6 @@ public class EndTests {
 		Assert.Equal(1.8f, thrown.transform.position.y, 3);
 		Play.Run("place Projectile 0 -4.4", "frames 1");
 		Assert.False(thrown.gameObject.activeSelf);
-		NoError();
+		Play.NoError();
 	}
 }

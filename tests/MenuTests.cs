@@ -21,10 +21,6 @@ public class MenuTests {
 		Play.Run("frames 1");
 	}
 
-	static void NoError() {
-		Assert.DoesNotContain("error:", Play.Printed);
-	}
-
 	[Fact]
 	public void SplashFadesThenLoadsMenu() {
 		Play.Start(0);
@@ -38,7 +34,7 @@ public class MenuTests {
 		Play.Run("frames 40");
 		Assert.True(fade.color.a >= .64f);
 		Assert.Contains("level: 1", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -52,7 +48,7 @@ public class MenuTests {
 		Assert.True(Play.Get<MusicManager>("MusicManager").selectMusic.isPlaying);
 		Assert.Equal(1, Play.Pref("Scene"));
 		Assert.Contains("banner: shown", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -63,7 +59,7 @@ public class MenuTests {
 		Play.Run("frames 1", line);
 		Assert.Equal(31, Cam.y);
 		Assert.True(Play.Get<MusicManager>("MusicManager").selectMusic.isPlaying);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -77,7 +73,7 @@ public class MenuTests {
 		Play.Run("touch 0 31 ended");
 		Assert.Contains("level: 2", Play.Printed);
 		Assert.Equal(2, Application.loadedLevel);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -92,7 +88,7 @@ public class MenuTests {
 		Assert.Contains("toast: Logged In!", Play.Printed);
 		Play.Run("touch -5 29 ended");
 		Assert.Contains("toast: Already Logged In", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -107,7 +103,7 @@ public class MenuTests {
 		Play.Run("touch " + at + " ended", "frames 3");
 		Assert.Equal(1, Play.Pref("Sound"));
 		Assert.True(Muted(false));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -116,7 +112,7 @@ public class MenuTests {
 	public void SoundStartsMutedUnlessPrefIsOne(int sound, bool muted) {
 		Play.Start(1, ("Sound", sound));
 		Assert.True(Muted(muted));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -153,7 +149,7 @@ public class MenuTests {
 		Play.Run("frames 100");
 		Assert.Equal(0, Cam.x);
 		Assert.True(Play.Printed.LastIndexOf("banner: shown") > Play.Printed.LastIndexOf("banner: hidden"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -165,7 +161,7 @@ public class MenuTests {
 		Play.Run("touch 23.5 34 began", "frames 40");
 		Assert.True(A("TutoLeft") >= 1);
 		Assert.Equal(0, A("FromArrow"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -177,7 +173,7 @@ public class MenuTests {
 		Assert.DoesNotContain("quit", Play.Printed);
 		Play.Run("frames 2");
 		Assert.Contains("quit", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -192,7 +188,7 @@ public class MenuTests {
 		Assert.Contains("level: " + (level - 1), Play.Printed);
 		Assert.Equal(2, Play.Pref("Scene"));
 		Assert.False(music.isPlaying);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -215,6 +211,6 @@ public class MenuTests {
 		Assert.Equal(1, A("ArrowsFade"));
 		Play.Run("frames 140");
 		Assert.True(Play.Get<ArrowsFade>("ArrowsFade").sprite_4.color.a <= 0);
-		NoError();
+		Play.NoError();
 	}
 }

@@ -26,6 +26,13 @@ static class Play {
 
 	public static string Printed { get { return printed.ToString(); } }
 
+	/// <summary>
+	/// No script threw: the engine prints a script's exception as an error line.
+	/// </summary>
+	public static void NoError() {
+		Assert.DoesNotContain("error:", printed.ToString());
+	}
+
 	public static int Pref(string key) {
 		return PlayerPrefs.GetInt(key);
 	}

@@ -5,10 +5,6 @@ using Xunit;
 public class SelectTests {
 	static float CamX { get { return Camera.main.transform.position.x; } }
 
-	static void NoError() {
-		Assert.DoesNotContain("error:", Play.Printed);
-	}
-
 	static void SignIn() {
 		PlayGamesPlatform.Activate();
 		PlayGamesPlatform.Instance.Authenticate(_ => {});
@@ -36,7 +32,7 @@ public class SelectTests {
 		Assert.True(Play.Get<MusicManager>("MusicManager").selectMusic.isPlaying);
 		Assert.Contains("banner: shown", Play.Printed);
 		Assert.Equal(2, Play.Pref("Scene"));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -51,7 +47,7 @@ public class SelectTests {
 		Tap(13, 0);
 		Play.Run("frames 25");
 		Assert.Equal(0, CamX);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -67,7 +63,7 @@ public class SelectTests {
 		Assert.DoesNotContain("level: 3", Play.Printed);
 		Play.Run("frames 1");
 		Assert.Contains("level: 3", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -81,7 +77,7 @@ public class SelectTests {
 		Assert.True(SoundManager.SoundInstance.locked.isPlaying);
 		Assert.Equal(0, Play.Pref("DaySelected"));
 		Assert.DoesNotContain("level: 3", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -95,7 +91,7 @@ public class SelectTests {
 		Assert.Equal(1, Play.Pref("IsRandom"));
 		Assert.InRange(Play.Pref("DaySelected"), 0, 4);
 		Assert.Contains("level: 3", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -119,7 +115,7 @@ public class SelectTests {
 		Assert.False(Play.Get<SpriteRenderer>(lk).enabled);
 		Assert.False(Play.Get<Animator>(lk).GetBool("Unlock"));
 		Assert.False(Locked(lk));
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -140,7 +136,7 @@ public class SelectTests {
 		Assert.Equal(0, CamX);
 		Assert.True(Play.Get<SpriteRenderer>(lk).enabled);
 		Assert.True(Locked(lk));
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -149,7 +145,7 @@ public class SelectTests {
 		Play.Run("frames 1");
 		Assert.Equal("YOUR  SCORE: 1234", Play.Get<GUIText>("HiScore").text);
 		Assert.Equal("PAPERS TO NEXT: 040", Play.Get<GUIText>("PapersToNext").text);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -164,7 +160,7 @@ public class SelectTests {
 		Play.Run("frames 1");
 		Assert.Equal(text, Play.Get<GUIText>("PapersToNext").text);
 		Assert.Equal("YOUR  SCORE: 00000", Play.Get<GUIText>("HiScore").text);
-		NoError();
+		Play.NoError();
 	}
 
 	[Fact]
@@ -180,7 +176,7 @@ public class SelectTests {
 		Tap(-5.5f, 4);
 		Play.Run("frames 25");
 		Assert.Contains("social: leaderboard UI", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -193,7 +189,7 @@ public class SelectTests {
 		Play.Run("frames 25");
 		Assert.Contains("toast: Please Log in", Play.Printed);
 		Assert.DoesNotContain(" UI", Play.Printed);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -209,7 +205,7 @@ public class SelectTests {
 		Play.Run("frames 20");
 		Assert.True(Play.Get<BoxCollider2D>(name).enabled);
 		Assert.True(Play.Get<SpriteRenderer>(name).enabled);
-		NoError();
+		Play.NoError();
 	}
 
 	[Theory]
@@ -225,6 +221,6 @@ public class SelectTests {
 		Assert.DoesNotContain("social: progress", Play.Printed);
 		Play.Run("frames 1");
 		Assert.Equal(signedIn, Play.Printed.Contains("social: progress ACHIEVEMENT_ID_PLACEHOLDER 100"));
-		NoError();
+		Play.NoError();
 	}
 }
