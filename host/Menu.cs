@@ -12,8 +12,7 @@ public static partial class Scenes {
 		nube.AddComponent<Nubes>();
 		FadeBtn fadeBtn = Make("FadeBtn", 0, 29.5f).AddComponent<FadeBtn>();
 		fadeBtn.sprite_1 = Sprite(fadeBtn.gameObject, "sprite_1");
-		fadeBtn.sprite_2 = fadeBtn.gameObject.AddComponent<SpriteRenderer>();
-		fadeBtn.sprite_2.sprite = new Sprite("sprite_2");
+		fadeBtn.sprite_2 = Sprite(fadeBtn.gameObject, "sprite_2");
 		Make("Fps", 0, 0).AddComponent<FPSDisplay>();
 		GameObject reso = Make("Resolution", 0, 0);
 		GUIText resoTxt = reso.AddComponent<GUIText>();
