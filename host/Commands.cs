@@ -1,4 +1,4 @@
-// The host's typed commands: frames, touch, key, event, place, show and prefs, one a line.
+// The host's typed commands: frames, touch, key, event, collider, place, show and prefs, one a line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +25,12 @@ public static class Commands {
 				break;
 			case "event":
 				Object(Name(w, 1)).SendMessage(w[w.Length - 1]);
+				break;
+			case "collider":
+				Collider2D col = Object(Name(w, 1)).GetComponent<Collider2D>();
+				if(col == null) throw new KeyNotFoundException("no collider on " + Name(w, 1));
+				if(w[w.Length - 1] != "on" && w[w.Length - 1] != "off") throw new ArgumentException("on or off");
+				col.enabled = w[w.Length - 1] == "on";
 				break;
 			case "place":
 				GameObject go = Object(Name(w, 2));

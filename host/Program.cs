@@ -1,6 +1,6 @@
 // The console host: the engine's part at work. It registers the builders of scenes 0-3, sets the
 // screen to 800 x 480, reads the saved prefs, loads scene 0 and runs typed commands until EOF or
-// Application.Quit().
+// Application.Quit(), and writes the prefs at the end.
 using System;
 using System.IO;
 using UnityEngine;
@@ -10,6 +10,8 @@ public static class Program {
 		Start(Environment.GetEnvironmentVariable("GAME_PREFS") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "touch-game", "prefs.txt"));
 		string line;
 		while(!Engine.Quitting && (line = Console.ReadLine()) != null) Commands.Run(line);
+		// the end of input is the player closing: Unity writes the prefs then
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>

@@ -205,6 +205,7 @@ public class DayTests {
 	[InlineData(1, "Rock", "frames 251", true)]
 	[InlineData(1, "Lava", "frames 330", false)]
 	[InlineData(4, "Zombie", "frames 126", true)]
+	[InlineData(3, "Bomb", "frames 228|event Cleaner1 ThrowBomb|collider Boom on", false)]
 	public void EachHazardCostsAStampAndAMiss(int day, string hazard, string wait, bool flash) {
 		Play.Start(3, ("DaySelected", day));
 		Play.Run("frames 1");

@@ -44,9 +44,8 @@ public class EndTests {
 		Assert.False(bomb.exp.anim.GetBool("Explode"));
 		Play.Run("frames 10");
 		Assert.True(bomb.exp.anim.GetBool("Explode"));
-		// the Explode clip would enable the fire; the bomb came down by Cleaner2
-		bomb.boom.GetComponent<Collider2D>().enabled = true;
-		Play.Run("place Bomb -2 1", "frames 1");
+		// the Explode clip would switch the fire on; the bomb came down by Cleaner2
+		Play.Run("place Bomb -2 1", "collider Boom on", "frames 1");
 		Assert.True(Play.Get<Animator>("Cleaner2").GetBool("Fall"));
 		Play.Run("frames 25");
 		Assert.False(bomb.gameObject.activeSelf);
@@ -150,6 +149,23 @@ public class EndTests {
 		Assert.Equal(level, Application.loadedLevel);
 		Assert.EndsWith("level: " + level, Play.Printed.TrimEnd());
 		Play.NoError();
+	}
+
+	[Fact]
+	public void TheEndOfInputWritesThePrefs() {
+		Play.Start(0);
+		string prefs = Path.GetTempFileName();
+		TextReader stdin = System.Console.In;
+		try {
+			System.Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
+			System.Console.SetIn(new StringReader("frames 200\nkey Space\ntouch 0 31 began\ntouch 0 31 ended\nframes 2\ntouch 0 0 began\ntouch 0 0 ended\n"));
+			Program.Main(new string[0]);
+			Assert.Contains("DaySelected=0", File.ReadAllLines(prefs));
+		} finally {
+			System.Console.SetIn(stdin);
+			System.Environment.SetEnvironmentVariable("GAME_PREFS", null);
+			File.Delete(prefs);
+		}
 	}
 
 	[Fact]
