@@ -27,10 +27,11 @@ public static class Commands {
 				Object(Name(w, 1)).SendMessage(w[w.Length - 1]);
 				break;
 			case "collider":
-				Collider2D col = Object(Name(w, 1)).GetComponent<Collider2D>();
-				if(col == null) throw new KeyNotFoundException("no collider on " + Name(w, 1));
-				if(w[w.Length - 1] != "on" && w[w.Length - 1] != "off") throw new ArgumentException("on or off");
-				col.enabled = w[w.Length - 1] == "on";
+				string name = Name(w, 1), state = w[w.Length - 1];
+				Collider2D col = Object(name).GetComponent<Collider2D>();
+				if(col == null) throw new KeyNotFoundException("no collider on " + name);
+				if(state != "on" && state != "off") throw new ArgumentException("on or off");
+				col.enabled = state == "on";
 				break;
 			case "place":
 				GameObject go = Object(Name(w, 2));
