@@ -39,7 +39,7 @@ public class AchievementHandler : MonoBehaviour {
 			}
 
 			if(PlayerPrefs.GetInt("KaijuPlay") >= 5 && PlayerPrefs.GetInt("IcePlay") >= 5 && PlayerPrefs.GetInt("VolcanPlay") >= 5 && PlayerPrefs.GetInt("BombPlay") >= 5 && PlayerPrefs.GetInt("ZombiePlay") >= 5){
-				Social.ReportProgress("ACHIEVEMENT_ALL_LEVELS_ID", 100.0, (bool success) => {
+				Social.ReportProgress("ACHIEVEMENT_ALL_LEVELS5_ID", 100.0, (bool success) => {
 					if(success){
 						Debug.Log("New achievement");
 					}else{
@@ -49,7 +49,7 @@ public class AchievementHandler : MonoBehaviour {
 			}
 
 			if(PlayerPrefs.GetInt("KaijuPlay") >= 10 && PlayerPrefs.GetInt("IcePlay") >= 10 && PlayerPrefs.GetInt("VolcanPlay") >= 10 && PlayerPrefs.GetInt("BombPlay") >= 10 && PlayerPrefs.GetInt("ZombiePlay") >= 10){
-				Social.ReportProgress("ACHIEVEMENT_ALL_LEVELS_ID", 100.0, (bool success) => {
+				Social.ReportProgress("ACHIEVEMENT_ALL_LEVELS10_ID", 100.0, (bool success) => {
 					if(success){
 						Debug.Log("New achievement");
 					}else{

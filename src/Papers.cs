@@ -19,7 +19,7 @@ public class Papers : MonoBehaviour {
 		collider2D.enabled=false;
 	}
 
-    void FixedUpdate()
+    void Update()
     {
 	       if (!player.GetDead()) {
 				if (Input.touchCount >= 1) {
@@ -28,7 +28,7 @@ public class Papers : MonoBehaviour {
 					Vector2 touchPos = new Vector2 (point.x, point.y);
 		
 					// Only TouchPhase.Began counts, so holding a finger files once, not every
-					// physics step.
+					// frame.
 					if (fileCollider == Physics2D.OverlapPoint(touchPos) && touch.phase == TouchPhase.Began) {
 						file.Play ();
 						SoundManager.SoundInstance.PlayFiled();

@@ -10,9 +10,7 @@ public class PapersToUnlockText : MonoBehaviour
 		// clears the text.
 		if (Camera.main.transform.position.x == 0) 
 		{
-			// A literal "0" is prepended for the first two stages, so 80 - 75 reads "05"; a
-			// two-digit remainder such as 80 - 10 reads "070".
-			papersTxt.text = "PAPERS TO NEXT: " + "0" + (80 - PlayerPrefs.GetInt ("PapersToVolcan"));
+			papersTxt.text = "PAPERS TO NEXT: " + (80 - PlayerPrefs.GetInt ("PapersToVolcan"));
 			// Once the stored count reaches the threshold, the label hides instead of showing zero
 			// or a negative number.
 			if (80 - PlayerPrefs.GetInt ("PapersToVolcan") <= 0) {
@@ -21,7 +19,7 @@ public class PapersToUnlockText : MonoBehaviour
 		}
 		else if (Camera.main.transform.position.x == 20) 
 		{
-			papersTxt.text = "PAPERS TO NEXT: " + "0" + (90 - PlayerPrefs.GetInt ("PapersToIce"));
+			papersTxt.text = "PAPERS TO NEXT: " + (90 - PlayerPrefs.GetInt ("PapersToIce"));
 			if (90 - PlayerPrefs.GetInt ("PapersToIce") <= 0) {
 				papersTxt.text = "";
 			}

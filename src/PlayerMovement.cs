@@ -62,8 +62,8 @@ public class PlayerMovement : MonoBehaviour {
 		}
 
 		// While flicking, alpha toggles every frame and collisions stay ignored until the 1.5 s
-		// timer runs out.
-		if (isFlicking) {
+		// timer runs out; while frozen, the frozen branch below flickers instead.
+		if (isFlicking && !isFrozen) {
 			flickTime -= Time.deltaTime;
 			if (GetComponent<SpriteRenderer>().color.a == 1.0f) {
 				GetComponent<SpriteRenderer> ().color = new Color (1.0f, 1.0f, 1.0f, 0.0f);

@@ -3,13 +3,14 @@ using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
 
 public class QuitManager : MonoBehaviour {
-	public QuitManager _quitManager {get; private set;}
+	public static QuitManager _quitManager {get; private set;}
 
 	void Awake(){
 		// A duplicate destroys its own object, so one persistent quit handler remains across
 		// scenes.
 		if (_quitManager != null && _quitManager != this) {
 						Destroy (this.gameObject);
+						return;
 				}
 		
 		_quitManager = this;

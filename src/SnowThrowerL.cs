@@ -33,9 +33,9 @@ public class SnowThrowerL : MonoBehaviour {
 			}
 		}
 
-		// Recomputed each frame from the player being right of x 0, with no finish check, so
-		// StopWorking lasts only one frame.
-		if(player.transform.position.x > 0){
+		// Recomputed each frame: active only while the player is on the right half and not
+		// finished, as SnowThrower does on the left.
+		if(player.transform.position.x > 0 && !player.Finish()){
 			ready = true;
 		}else{
 			ready = false;

@@ -38,9 +38,9 @@ public class Stamper : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Input is read in FixedUpdate, which can run zero or several times per rendered frame.
+	/// Input is read in Update, once per rendered frame, so each tap counts once.
 	/// </summary>
-	void FixedUpdate(){
+	void Update(){
 		if (!player.GetDead ()) {
 			if (Input.touchCount >= 1) {
 				Touch myTouch = Input.GetTouch (0);

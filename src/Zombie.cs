@@ -14,11 +14,11 @@ public class Zombie : MonoBehaviour {
 		randDirection = Random.Range(0,5);
 		//Zombie Direction
 		if(randDirection <= 1){
-			// Flipping negates the current scale, so a reused zombie's facing depends on its scale
-			// from the previous use.
-			transform.localScale = new Vector3(-transform.localScale.x,transform.localScale.y,transform.localScale.z);
+			// The facing comes from the scale's size alone, so a reused zombie does not keep its
+			// facing from the previous use.
+			transform.localScale = new Vector3(-Mathf.Abs(transform.localScale.x),transform.localScale.y,transform.localScale.z);
 		} else {
-			transform.localScale = new Vector3(transform.localScale.x,transform.localScale.y,transform.localScale.z);
+			transform.localScale = new Vector3(Mathf.Abs(transform.localScale.x),transform.localScale.y,transform.localScale.z);
 		}
 
 		StartCoroutine(Walk());
@@ -38,12 +38,12 @@ public class Zombie : MonoBehaviour {
 				
 				// Force is added only while speed in the facing direction stays under 6.
 				if(transform.localScale.x < 0){
-					if(rigidbody2D.velocity.x < 6){
+					if(rigidbody2D.velocity.x > -6){
 						
 						rigidbody2D.AddForce(-Vector2.right*power*Time.deltaTime);
 					}
 				} else {
-					if(rigidbody2D.velocity.x > -6){
+					if(rigidbody2D.velocity.x < 6){
 						rigidbody2D.AddForce(Vector2.right*power*Time.deltaTime);
 					}
 				}

@@ -329,4 +329,13 @@ public class DayTests {
 		Until(() => Anim("Player").speed == 0);
 		Play.NoError();
 	}
+
+	[Fact]
+	public void TheDaysEndStopsTheThrowerOnThePlayersSide() {
+		Play.Start(3, ("DaySelected", 2));
+		Play.Run("place Player 3 -3.9", "frames 1", "event Sky FinishWork", "event Sky FinishPlayer", "frames 150", "event SnowThrowerL Appear");
+		Assert.False(Anim("SnowThrowerL").GetBool("Throw"));
+		Assert.False(Anim("SnowThrowerL").GetBool("Available"));
+		Play.NoError();
+	}
 }

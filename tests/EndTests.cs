@@ -73,9 +73,20 @@ public class EndTests {
 		Assert.Equal(2, zombies());
 		Play.Run("event Zombie StartWalk", "frames 20");
 		Assert.NotEqual(x, zombie.transform.position.x, 1);
-		Play.Run("frames 110");
+		Play.Run("frames 120");
 		Assert.False(zombie.activeSelf);
 		Assert.Equal(-5, zombie.transform.position.x, 3);
+		Play.NoError();
+	}
+
+	[Fact]
+	public void AWalkingZombieStopsSpeedingUpAtSix() {
+		Play.Start(3, ("DaySelected", 4));
+		Play.Run("frames 126", "event Zombie StartWalk");
+		GameObject zombie = GameObject.Find("Zombie");
+		float facing = zombie.transform.localScale.x < 0 ? -1 : 1;
+		Play.Run("place Zombie " + (-8.9f * facing) + " -3.9", "frames 100");
+		Assert.InRange(zombie.GetComponent<Rigidbody2D>().velocity.x * facing, 5.9f, 6.1f);
 		Play.NoError();
 	}
 
@@ -187,7 +198,7 @@ public class EndTests {
 			Engine.LoadLevel(2);
 			Play.Run("frames 2");
 			Assert.Equal(3, GameData.gameData.paperToVolcan);
-			Assert.Equal("PAPERS TO NEXT: 077", Text("PapersToNext"));
+			Assert.Equal("PAPERS TO NEXT: 77", Text("PapersToNext"));
 			Assert.Equal("YOUR  SCORE: 300", Text("HiScore"));
 		} finally {
 			File.Delete(prefs);
@@ -261,6 +272,18 @@ public class EndTests {
 		if(hit) Play.Run("frames 125", "place Zombie 0 -3.9", "frames 1");
 		Play.Run("event Sky CallAchievements");
 		Assert.Equal(!hit, Play.Printed.Contains($"progress ACHIEVEMENT_NO_HIT_DAY{day + 1}_ID"));
+		Play.NoError();
+	}
+
+	[Theory]
+	[InlineData(5, "ALL_LEVELS ALL_LEVELS5")]
+	[InlineData(10, "ALL_LEVELS ALL_LEVELS5 ALL_LEVELS10")]
+	public void CallAchievementsReportsEachPlayTierItsOwnAchievement(int plays, string tiers) {
+		Play.Start(3, ("DaySelected", 0), ("KaijuPlay", plays), ("VolcanPlay", plays), ("IcePlay", plays), ("BombPlay", plays), ("ZombiePlay", plays));
+		SignIn();
+		Play.Run("frames 1", "event Sky CallAchievements");
+		var reported = System.Text.RegularExpressions.Regex.Matches(Play.Printed, "progress ACHIEVEMENT_(ALL_LEVELS[0-9]*)_ID").Select(m => m.Groups[1].Value);
+		Assert.Equal(tiers, string.Join(" ", reported));
 		Play.NoError();
 	}
 

@@ -176,6 +176,17 @@ public class MenuTests {
 		Play.NoError();
 	}
 
+	[Fact]
+	public void OneQuitHandlerStaysWhenTheSplashLoadsAgain() {
+		Play.Start(0);
+		for(int i = 0; i < 2; i++) {
+			Engine.LoadLevel(0);
+			Play.Run("frames 1");
+		}
+		Assert.Single(Engine.Objects(), o => o.GetComponent<QuitManager>() != null);
+		Play.NoError();
+	}
+
 	[Theory]
 	[InlineData(2)]
 	[InlineData(3)]

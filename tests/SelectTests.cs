@@ -144,12 +144,12 @@ public class SelectTests {
 		Play.Start(2, ("DaySelected", 1), ("Level2HiScore", 1234), ("PapersToIce", 50));
 		Play.Run("frames 1");
 		Assert.Equal("YOUR  SCORE: 1234", Play.Get<GUIText>("HiScore").text);
-		Assert.Equal("PAPERS TO NEXT: 040", Play.Get<GUIText>("PapersToNext").text);
+		Assert.Equal("PAPERS TO NEXT: 40", Play.Get<GUIText>("PapersToNext").text);
 		Play.NoError();
 	}
 
 	[Theory]
-	[InlineData(0, "PapersToVolcan", 75, "PAPERS TO NEXT: 05")]
+	[InlineData(0, "PapersToVolcan", 75, "PAPERS TO NEXT: 5")]
 	[InlineData(0, "PapersToVolcan", 80, "")]
 	[InlineData(1, "PapersToIce", 95, "")]
 	[InlineData(2, "PapersToBomb", 30, "PAPERS TO NEXT: 70")]
