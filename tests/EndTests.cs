@@ -85,7 +85,7 @@ public class EndTests {
 		Play.Run("frames 126", "event Zombie StartWalk");
 		GameObject zombie = GameObject.Find("Zombie");
 		float facing = zombie.transform.localScale.x < 0 ? -1 : 1;
-		Play.Run("place Zombie " + (-8.9f * facing) + " -3.9", "frames 100");
+		Play.Run("place Zombie " + (facing < 0 ? "8.9" : "-8.9") + " -3.9", "frames 100");
 		Assert.InRange(zombie.GetComponent<Rigidbody2D>().velocity.x * facing, 5.9f, 6.1f);
 		Play.NoError();
 	}
