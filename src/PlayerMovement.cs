@@ -322,7 +322,7 @@ public class PlayerMovement : MonoBehaviour {
 					}
 					MissCounter.misses.ShowMiss (missCount += 1);
 					if (missCount == 3) {
-						IsDead ();
+						Die ();
 					}
 					score.CancelCombo ();
 				}
@@ -340,7 +340,7 @@ public class PlayerMovement : MonoBehaviour {
 				}
 				MissCounter.misses.ShowMiss (missCount += 1);
 				if (missCount == 3) {
-					IsDead ();
+					Die ();
 				}
 				score.CancelCombo ();
 			}
@@ -368,7 +368,7 @@ public class PlayerMovement : MonoBehaviour {
 				}
 				MissCounter.misses.ShowMiss (missCount += 1);
 				if (missCount == 3) {
-					IsDead ();
+					Die ();
 				}
 
 				score.CancelCombo ();
@@ -456,7 +456,7 @@ public class PlayerMovement : MonoBehaviour {
 		return isJumping;
 	}
 
-	public void IsDead() {
+	public void Die() {
 		GameObject.FindGameObjectWithTag ("Sky").GetComponent<Sky> ().GameOver ();
 		GameObject.FindGameObjectWithTag("GameOver").GetComponent<GameOver>().CallGameOver();
 		// The Chopper, Tapa and Volcan objects exist only on some days, so Chopper is checked
