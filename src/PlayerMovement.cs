@@ -436,7 +436,7 @@ public class PlayerMovement : MonoBehaviour {
 		finishPlay = true;
 	}
 
-	public bool Finish() {
+	public bool IsFinished() {
 		return finishPlay;
 	}
 

@@ -34,8 +34,8 @@ public class SnowThrower : MonoBehaviour {
 		}
 
 		// Recomputed each frame: active only while the player is on the left half and not
-		// finished, so StopWorking is undone on the next frame unless Finish is true.
-		if(player.transform.position.x <= 0 && !player.Finish()){
+		// finished, so StopWorking is undone on the next frame unless IsFinished is true.
+		if(player.transform.position.x <= 0 && !player.IsFinished()){
 			ready = true;
 		}else{
 			ready = false;

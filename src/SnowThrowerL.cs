@@ -35,7 +35,7 @@ public class SnowThrowerL : MonoBehaviour {
 
 		// Recomputed each frame: active only while the player is on the right half and not
 		// finished, as SnowThrower does on the left.
-		if(player.transform.position.x > 0 && !player.Finish()){
+		if(player.transform.position.x > 0 && !player.IsFinished()){
 			ready = true;
 		}else{
 			ready = false;

@@ -18,7 +18,7 @@ public class StamperCounter : MonoBehaviour {
 	public void UpdateText(){
 		if (player.GetCurrentStamps () < 10) {
 			if (!player.GetDead ()) {
-				if(!player.Finish())
+				if(!player.IsFinished())
 				countText.text = player.GetCurrentStamps ().ToString ();
 				else
 				countText.text = "";

@@ -100,7 +100,7 @@ public class EndTests {
 		Play.Run("event Sky FinishWork", "event Sky FinishPlayer", "event Sky PapersToNext", "event Sky HiScoreUpdate",
 			"event Sky UpdatePlays", "event Sky CallAchievements", "event Sky CallIncAchievements", "event Sky HideAds");
 		Assert.Equal("KongLeaving", Play.Get<Animator>("Kaiju").state);
-		Assert.True(Play.Get<PlayerMovement>("Player").Finish());
+		Assert.True(Play.Get<PlayerMovement>("Player").IsFinished());
 		Assert.Equal(1, Play.Pref("KaijuPlay"));
 		Assert.Equal(13, Play.Pref("PapersToVolcan"));
 		Assert.Equal(1550, Play.Pref("Level1HiScore"));

@@ -121,7 +121,7 @@ public class MenuTests {
 		PlayerMovement pj = Play.Get<PlayerMovement>("TutoPlayer");
 		Play.Run("touch 5 29 began", "touch 5 29 ended", "frames 140");
 		Assert.Equal(30, Cam.x);
-		Assert.False(pj.Finish());
+		Assert.False(pj.IsFinished());
 		Assert.Contains("banner: hidden", Play.Printed);
 		Play.Run("frames 60");
 		Assert.True(A("TutoLeft") >= 1);
@@ -143,7 +143,7 @@ public class MenuTests {
 		Assert.True(Play.Get<Collider2D>("TutoBack").enabled);
 		Assert.True(A("ToArrow") <= 0);
 		Play.Run("touch 30 35 began", "touch 30 35 ended");
-		Assert.True(pj.Finish());
+		Assert.True(pj.IsFinished());
 		Assert.False(Play.Get<Collider2D>("TutoBox").gameObject.activeSelf);
 		Assert.Equal(27, Play.Pos("Trigger1").y);
 		Play.Run("frames 100");
