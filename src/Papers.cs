@@ -32,7 +32,7 @@ public class Papers : MonoBehaviour {
 					if (fileCollider == Physics2D.OverlapPoint(touchPos) && touch.phase == TouchPhase.Began) {
 						file.Play ();
 						SoundManager.SoundInstance.PlayFiled();
-						stamp.SetCurrentStamps ();
+						stamp.ResetCurrentStamps ();
 						counterTxt.UpdateText ();
 			
 					} 

@@ -298,7 +298,7 @@ public class PlayerMovement : MonoBehaviour {
 				papersAnim.SetTrigger("Great");
 			if(GetCurrentStamps() > 8 && GetCurrentStamps() <= 10)
 				papersAnim.SetTrigger("Excellent");
-			SetCurrentStamps();
+			ResetCurrentStamps();
 			archivo.OpenBox();
 			SoundManager.SoundInstance.PlayFiled();
 			paperCount.UpdateCounter(currentStamps);
@@ -382,7 +382,7 @@ public class PlayerMovement : MonoBehaviour {
 	}	
 	
 	//Setters
-	public void SetCurrentStamps() {
+	public void ResetCurrentStamps() {
 		currentStamps = 0;
 	}
 

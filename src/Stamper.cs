@@ -63,7 +63,7 @@ public class Stamper : MonoBehaviour
 		}
 	}
 
-	public void SetCurrentStamps(){
+	public void ResetCurrentStamps(){
 		currentStamps = 0;
 	}
 	
