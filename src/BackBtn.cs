@@ -32,7 +32,7 @@ public class BackBtn : MonoBehaviour {
 				{
 					sr.sprite = idleSprite;
 
-					Invoke("RestoreBtn", 1f);
+					Invoke("ReportAchievement", 1f);
 				}
 			}
 			else
@@ -42,7 +42,7 @@ public class BackBtn : MonoBehaviour {
 		}
 	}
 
-	private void RestoreBtn(){
+	private void ReportAchievement(){
 		// Progress is only reported for an authenticated local user; 100 marks it fully completed.
 		if (Social.localUser.authenticated) {
 			//Rehabilitado
