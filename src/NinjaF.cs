@@ -3,7 +3,7 @@ using UnityEngine;
 public class NinjaF : MonoBehaviour {
 	private float startTimer;
 	
-	private float iniPox;
+	private float iniPosX;
 	
 	private bool isReady;
 	
@@ -22,7 +22,7 @@ public class NinjaF : MonoBehaviour {
 		// First drop waits 1 to 2 seconds.
 		startTimer = Random.Range(1.0f,2.0f);
 		
-		iniPox = transform.position.x;
+		iniPosX = transform.position.x;
 		
 		isReady = true;
 		
@@ -46,7 +46,7 @@ public class NinjaF : MonoBehaviour {
 		// since int Random.Range excludes the max.
 		if(transform.position.y < -6){
 			startTimer = Random.Range(1.25f,2.0f);
-			transform.position = new Vector2(iniPox + Random.Range(-2, 2), 6);
+			transform.position = new Vector2(iniPosX + Random.Range(-2, 2), 6);
 		}
 		
 	}
