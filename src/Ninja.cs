@@ -130,7 +130,7 @@ public class Ninja : MonoBehaviour {
 	}
 
 	public void DisableRender(){
-		GetComponent<SpriteRenderer>().renderer.enabled = false;
+		GetComponent<SpriteRenderer>().enabled = false;
 		ninjaLog.transform.position = new Vector3(transform.position.x, 
 		                                          transform.position.y+0.1f);
 	}

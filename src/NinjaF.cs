@@ -76,7 +76,7 @@ public class NinjaF : MonoBehaviour {
 	}
 
 	public void DisableRender(){
-		GetComponent<SpriteRenderer>().renderer.enabled = false;
+		GetComponent<SpriteRenderer>().enabled = false;
 		anim.speed = 0.5f;
 		ninjaLog.transform.position = new Vector3(transform.position.x,
 		                                          transform.position.y+0.1f);
