@@ -5,7 +5,7 @@ public class CameraAdjust : MonoBehaviour {
 	float ratioCalc;
 
 	void Start () {
-		ratioCalc = (float)Screen.currentResolution.width / (float)Screen.currentResolution.height;
+		ratioCalc = (float)Screen.currentResolution.width / Screen.currentResolution.height;
 		
 		// Only ratios above 1.7 and up to 1.8 get 16:9, e.g. 1920/1080 = 1.78. Everything else
 		// gets 5:3.
