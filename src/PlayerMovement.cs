@@ -296,7 +296,7 @@ public class PlayerMovement : MonoBehaviour {
 				papersAnim.SetTrigger("Good");
 			if(GetCurrentStamps() > 4 && GetCurrentStamps() <= 8)
 				papersAnim.SetTrigger("Great");
-			if(GetCurrentStamps() > 8 && GetCurrentStamps() <= 10)
+			if(GetCurrentStamps() > 8 && GetCurrentStamps() <= maxStamps)
 				papersAnim.SetTrigger("Excellent");
 			ResetCurrentStamps();
 			archivo.OpenBox();
